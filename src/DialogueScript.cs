@@ -907,6 +907,7 @@ public class DialogueScript : MonoBehaviour
             {
                 // Application.Quit has no effect in the editor, so there the end text simply stays
                 // on screen.
+                dialogueWindow.SetActive(true);
                 text.text = "THE END :3";
                 Application.Quit();
             }
