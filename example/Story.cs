@@ -25,10 +25,10 @@ public class Story
         foreach (var prefab in new[] { "buttermanderRaincloudMagicPrefab", "lizbitFireMagicPrefab", "turteepPlantMagicPrefab" })
         {
             objects[prefab] = new GameObject(prefab, inScene: false);
-            objects[prefab].AddComponent<Animation>().clip = new AnimationClip { name = prefab, length = 1f };
+            objects[prefab].AddComponent<Animation>().clip = new AnimationClip { length = 1f };
         }
         this["sceneBG"].AddComponent<SpriteRenderer>();
-        this["professorAnimation"].AddComponent<Animator>().clip = new AnimationClip { name = "professor", length = 2f };
+        this["professorAnimation"].AddComponent<Animator>().clip = new AnimationClip { length = 2f };
         UI<Text>("dialogueText", "dialogueTagRightTextObject", "minigameAnnouncementBoxText", "itemExplanationBoxLeftTextObject",
             "itemExplanationBoxRightTextObject", "creditSections", "creditText", "thanksForPlaying");
         UI<Image>("dialogueTagRight", "knightModel", "headwear", "tops", "bottoms", "footwear", "herpcageOne", "herpcageTwo", "herpcageThree",
@@ -107,7 +107,7 @@ public class Story
     /// <summary>The scene's object of that name, made the first time it is named.</summary>
     public GameObject this[string name] => objects.TryGetValue(name, out var found) ? found : objects[name] = new GameObject(name);
 
-    public Sprite Sprite(string name) => sprites.TryGetValue(name, out var found) ? found : sprites[name] = new Sprite { name = name };
+    Sprite Sprite(string name) => sprites.TryGetValue(name, out var found) ? found : sprites[name] = new Sprite { name = name };
 
     void UI<T>(params string[] names) where T : Component, new()
     {

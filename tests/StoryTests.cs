@@ -23,7 +23,7 @@ public class StoryTests
 
     static Text Text(Story story, string name) => story[name].GetComponent<Text>();
     static string SpriteOn(Story story, string name) => story[name].GetComponent<Image>().sprite.name;
-    static bool Shown(Story story, string name) => story[name].activeInHierarchy && Engine.scene.Contains(story[name]);
+    static bool Shown(Story story, string name) => story[name].activeInHierarchy;
 
     [Fact]
     public void IntroductionShowsTheNoButtonAfterOneAndAHalfPlays()

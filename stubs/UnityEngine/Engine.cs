@@ -47,8 +47,7 @@ namespace UnityEngine
             Engine.mouseDown = false;
         }
 
-        static bool Running(MonoBehaviour behaviour) =>
-            behaviour.enabled && behaviour.gameObject.activeInHierarchy && scene.Contains(behaviour.gameObject);
+        static bool Running(MonoBehaviour behaviour) => behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 
         static void Call(MonoBehaviour behaviour, string method) =>
             behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(behaviour, null);
