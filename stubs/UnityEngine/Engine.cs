@@ -30,7 +30,7 @@ namespace UnityEngine
             Engine.mouseDown = mouseDown;
             Time.frameCount++;
 
-            var behaviours = scene.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var behaviours = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours)
                 if (Running(behaviour) && started.Add(behaviour)) Call(behaviour, "Start");
             foreach (var behaviour in behaviours)
