@@ -89,7 +89,7 @@ public class HelpermonsClickedScript : MonoBehaviour
     {
         HerpmonHelperClicked();
 
-        GameObject buttermanderRaincloudMagicDuplicate = Instantiate(buttermanderRaincloudMagicPrefab) as GameObject;
+        GameObject buttermanderRaincloudMagicDuplicate = Instantiate(buttermanderRaincloudMagicPrefab);
         buttermanderRaincloudMagicDuplicate.transform.position = positionOfBadThoughtTargetted;
 
         Destroy(buttermanderRaincloudMagicDuplicate, buttermanderRaincloudMagicClipLength);
