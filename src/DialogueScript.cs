@@ -195,8 +195,6 @@ public class DialogueScript : MonoBehaviour
 
         isDialogueAllowedToAdvance = true;
 
-        // The new int() is immediately overwritten; the counter starts at 0 either way.
-        timeSinceNeverGetThatChanceDialogueClicked = new int();
         timeSinceNeverGetThatChanceDialogueClicked = 0;
 
         text = dialogueText.GetComponent<Text>();
