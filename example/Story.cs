@@ -36,8 +36,9 @@ public class Story
         UI<Button>("noButton", "lizbitHelper", "turteepHelper", "buttermanderHelper", "herpcageOne", "herpcageTwo", "herpcageThree",
             "presentFromMom", "shieldContinueButton", "leftHeadwearArrow", "rightHeadwearArrow", "leftTopsArrow", "rightTopsArrow",
             "leftBottomsArrow", "rightBottomsArrow", "leftFootwearArrow", "rightFootwearArrow");
-        UI<EventTrigger>("herpcageOne", "herpcageTwo", "herpcageThree");
-        foreach (var cage in new[] { "herpcageOne", "herpcageTwo", "herpcageThree" })
+        var cages = new[] { "herpcageOne", "herpcageTwo", "herpcageThree" };
+        UI<EventTrigger>(cages);
+        foreach (var cage in cages)
             this[cage].GetComponent<Image>().sprite = Sprite("herpcage");
         this["creditSections"].GetComponent<Text>().text = "Credits";
         this["creditText"].GetComponent<Text>().text = "Story, art and code";
@@ -98,7 +99,7 @@ public class Story
         enters[this["herpcageOne"]] = dialogue.HerpCageOneHovered;
         enters[this["herpcageTwo"]] = dialogue.HerpCageTwoHovered;
         enters[this["herpcageThree"]] = dialogue.HerpCageThreeHovered;
-        foreach (var cage in new[] { "herpcageOne", "herpcageTwo", "herpcageThree" })
+        foreach (var cage in cages)
             exits[this[cage]] = dialogue.HerpCageExited;
 
         Engine.Frame();
